@@ -4,6 +4,9 @@ using System.Net;
 
 namespace Network
 {
+    /// <summary>
+    /// Signature for handlers of incoming UDP packets on a UDPSocket.
+    /// </summary>
     public delegate void UDPPacketEventHandler(object sender, UDPPacketEventArgs e);
 
     public class UDPPacketEventArgs

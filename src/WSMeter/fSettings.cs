@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using WSMeter.Link;
-using Extension.Socket;
 using Extension.Parameter;
 using XMLFile;
 using WSMeter.LabelConfig;

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Net;
+using WSMeter.Link;
+using WSMeter.Output;
+using Xunit;
+
+namespace WSMeter.Tests
+{
+  public class LinkTests
+  {
+    [Fact]
+    public void OnlyTheDeviceAddressConnectsWhileAnySenderMayRespond()
+    {
+      int Local = Station.FreePort();
+      NetworkLink L = new NetworkLink(Local, Station.FreePort());
+      L.Address = IPAddress.Loopback;
+      List<string> Lines = new List<string>();
+      List<IPAddress> Found = new List<IPAddress>();
+      L.StringReceived += (s, e) => Lines.Add(e.Text);
+      L.onDeviceFound += (s, e) => Found.Add(e.IP);
+      IPEndPoint Target = new IPEndPoint(IPAddress.Loopback, Local);
+
+      using (Peer Other = new Peer("127.0.0.3", 0))
+      using (Peer Device = new Peer("127.0.0.1", 0))
+      {
+        Other.Send(Target, "LENGTH=1\nRESPONSE\n");
+        Assert.True(Station.WaitFor(() => Found.Count == 1));
+        Assert.Equal(IPAddress.Parse("127.0.0.3"), Found[0]);
+        Assert.False(L.IsConnected);
+
+        Device.Send(Target, " LENGTH=40 \n\nRESPONSE\n");
+        Assert.True(Station.WaitFor(() => Found.Count == 2));
+        Assert.True(L.IsConnected);
+        Assert.Contains("LENGTH=40", Lines);
+        Assert.DoesNotContain("LENGTH=1", Lines);
+        Assert.DoesNotContain("RESPONSE", Lines);
+        Assert.DoesNotContain("", Lines);
+      }
+    }
+
+    [Fact]
+    public void CsvLineIsEmptyWithoutCells()
+    {
+      Assert.Equal("", new CSV().GetLine());
+    }
+  }
+}

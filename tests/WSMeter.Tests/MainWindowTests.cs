@@ -83,17 +83,15 @@ namespace WSMeter.Tests
       using (Station S = new Station(null))
       using (Peer P = new Peer("127.0.0.1", S.RemotePort))
       {
-        IPEndPoint Program = P.WaitFor("PING");
-        P.Send(Program, "PONG\n");
-        Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));
+        IPEndPoint Program = P.Connect(S);
         S.Click("bRegister");
-        P.WaitFor("START");
+        Assert.NotNull(P.WaitFor("START"));
         P.Send(Program, Measured);
         Assert.True(Station.WaitFor(() => S.Status == "Статус: Регистрация"));
 
         S.Get<TextBox>("tUser1").Text = "A-1";
         S.Click("bRegister");
-        P.WaitFor("READY");
+        Assert.NotNull(P.WaitFor("READY"));
         Assert.Equal("Статус: Готовность", S.Status);
         Assert.All(Inputs(S), T => Assert.Equal("", T));
         string File = Directory.GetFiles(Path.Combine(S.Dir, "csv")).Single();
@@ -122,12 +120,10 @@ namespace WSMeter.Tests
       using (Station S = new Station(null))
       using (Peer P = new Peer("127.0.0.1", S.RemotePort))
       {
-        IPEndPoint Program = P.WaitFor("PING");
-        P.Send(Program, "PONG\n");
-        Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));
+        IPEndPoint Program = P.Connect(S);
 
         S.Click("bTare");
-        P.WaitFor("ZEROWEIGHT");
+        Assert.NotNull(P.WaitFor("ZEROWEIGHT"));
         Assert.Equal("Статус: Калибровка", S.Status);
         P.Send(Program, "ZWSET\n");
         Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));

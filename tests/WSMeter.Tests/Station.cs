@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,7 +29,9 @@ namespace WSMeter.Tests
 
     public Station(Action<Config> Setup, params string[] Args)
     {
-      Directory.CreateDirectory(Dir);
+      Directory.CreateDirectory(Path.Combine(Dir, "Labels"));
+      foreach (string F in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Labels")))
+        File.Copy(F, Path.Combine(Dir, "Labels", Path.GetFileName(F)));
       Environment.CurrentDirectory = Dir;
 
       C = new Config { DeviceIP = "127.0.0.1", LocalPort = FreePort(), RemotePort = RemotePort, CSVDir = "csv/" };
@@ -57,6 +60,30 @@ namespace WSMeter.Tests
     public void Click(string Button)
     {
       Get<Button>(Button).PerformClick();
+    }
+
+    /// <summary>
+    /// Opens the settings window with the Настройки button and runs Body on it inside the
+    /// dialog's own message loop; closes it (Отмена) if Body leaves it open.
+    /// </summary>
+    public void Settings(Action<fSettings> Body)
+    {
+      Exception Error = null;
+      Form.BeginInvoke((MethodInvoker)delegate
+      {
+        fSettings F = Application.OpenForms.OfType<fSettings>().Single();
+        try
+        {
+          Body(F);
+        }
+        catch (Exception E)
+        {
+          Error = E;
+        }
+        if (F.Visible) F.Close();
+      });
+      Click("bSettings");
+      if (Error != null) ExceptionDispatchInfo.Capture(Error).Throw();
     }
 
     public static T Field<T>(object O, string Name)
@@ -106,10 +133,13 @@ namespace WSMeter.Tests
       U = new UdpClient(new IPEndPoint(IPAddress.Parse(Address), Port));
     }
 
+    public string Last;
+
     /// <summary>
-    /// Pumps the form's messages until a packet that holds Line comes; returns its sender.
+    /// Pumps the form's messages until a packet that holds Line comes; returns its sender and
+    /// keeps its text in Last, or returns null after Seconds.
     /// </summary>
-    public IPEndPoint WaitFor(string Line)
+    public IPEndPoint WaitFor(string Line, double Seconds = 5)
     {
       IPEndPoint Found = null;
       Station.WaitFor(() =>
@@ -117,13 +147,23 @@ namespace WSMeter.Tests
         while (Found == null && U.Available > 0)
         {
           IPEndPoint Sender = null;
-          string Text = Encoding.GetEncoding(1251).GetString(U.Receive(ref Sender));
-          if (Text.TrimEnd('\0').Split('\n').Contains(Line)) Found = Sender;
+          Last = Encoding.GetEncoding(1251).GetString(U.Receive(ref Sender));
+          if (Last.TrimEnd('\0').Split('\n').Contains(Line)) Found = Sender;
         }
         return Found != null;
-      });
-      Assert.NotNull(Found);
+      }, Seconds);
       return Found;
+    }
+
+    /// <summary>
+    /// Answers the program's first PING and waits until the main window is ready.
+    /// </summary>
+    public IPEndPoint Connect(Station S)
+    {
+      IPEndPoint Program = WaitFor("PING");
+      Send(Program, "PONG\n");
+      Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));
+      return Program;
     }
 
     public void Send(IPEndPoint To, string Text)

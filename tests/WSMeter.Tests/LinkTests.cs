@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Reflection;
+using System.Threading;
 using WSMeter.Link;
 using WSMeter.Output;
 using Xunit;
@@ -35,6 +38,33 @@ namespace WSMeter.Tests
         Assert.DoesNotContain("LENGTH=1", Lines);
         Assert.DoesNotContain("RESPONSE", Lines);
         Assert.DoesNotContain("", Lines);
+      }
+    }
+
+    [Fact]
+    public void StaleLinkIsDroppedBeforeThePingThatReconnectsIt()
+    {
+      int Local = Station.FreePort(), Remote = Station.FreePort();
+      NetworkLink L = new NetworkLink(Local, Remote);
+      L.Address = IPAddress.Loopback;
+
+      using (Peer Device = new Peer("127.0.0.1", Remote))
+      {
+        Device.Send(new IPEndPoint(IPAddress.Loopback, Local), "PONG\n");
+        Assert.True(Station.WaitFor(() => L.IsConnected));
+        typeof(NetworkLink).GetField("LastConnected", BindingFlags.NonPublic | BindingFlags.Instance)
+          .SetValue(L, DateTime.Now.AddSeconds(-5));
+        bool? PingWaiting = null;
+        L.Disconnected += (s, e) =>
+        {
+          Thread.Sleep(100);
+          PingWaiting = Device.U.Available > 0;
+        };
+
+        L.Ping();
+
+        Assert.False(PingWaiting);
+        Assert.NotNull(Device.WaitFor("PING"));
       }
     }
 

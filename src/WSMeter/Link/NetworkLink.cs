@@ -67,8 +67,6 @@ namespace WSMeter.Link
       // In manual mode neither a PING is sent nor the timeout checked.
       if (Manual) return;
 
-      Send("PING\n");
-
       if (IsConnected)
       {
         // A link counts as lost once no packet has come from Address for more than 4 seconds; it
@@ -79,6 +77,8 @@ namespace WSMeter.Link
           FireDisconnected();
         }
       }
+
+      Send("PING\n");
     }
 
     public override void Send(string Value)

@@ -173,14 +173,16 @@ namespace WSMeter
 					case "MANUAL":
 						break;
 
-					// With AutoSave the result is written and the station is ready at once;
-					// otherwise it waits in Measure until the operator registers it.
+					// With AutoSave the result is written, the station is ready at once and READY is
+					// sent as after a manual register; otherwise it waits in Measure until the operator
+					// registers it.
 					case "COMPLETED":
                         {
                             if (C.AutoSave)
                             {
                                 SaveToCSV();
                                 ChangeMode(ProgramMode.Ready);
+                                NL.Send("READY\n");
                             }
                             else
                             {
@@ -263,9 +265,9 @@ namespace WSMeter
 		{
 			try
 			{
-				// Parsing uses the invariant culture, so "12.5" reads as 12.5 while "12,5" fails
-				// and becomes 0. Empty or unparsable text is saved as 0.
-				return string.IsNullOrEmpty(Value) ? 0 : double.Parse(Value, CultureInfo.InvariantCulture);
+				// Parsing uses the invariant culture with a comma read as the decimal point, so "12.5"
+				// and "12,5" both read as 12.5. Empty or unparsable text is saved as 0.
+				return string.IsNullOrEmpty(Value) ? 0 : double.Parse(Value.Replace(',', '.'), CultureInfo.InvariantCulture);
 			}
 			catch
 			{

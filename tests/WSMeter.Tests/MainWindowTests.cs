@@ -90,12 +90,13 @@ namespace WSMeter.Tests
         Assert.True(Station.WaitFor(() => S.Status == "Статус: Регистрация"));
 
         S.Get<TextBox>("tUser1").Text = "A-1";
+        S.Get<TextBox>("tWeight").Text = "5,3";
         S.Click("bRegister");
         Assert.NotNull(P.WaitFor("READY"));
         Assert.Equal("Статус: Готовность", S.Status);
         Assert.All(Inputs(S), T => Assert.Equal("", T));
         string File = Directory.GetFiles(Path.Combine(S.Dir, "csv")).Single();
-        Assert.Equal("1;40.00;30.00;20.00;0.02;5.20;4.01;\"4601234567890\";\"A-1\";\"\";\"\"", System.IO.File.ReadAllText(File));
+        Assert.Equal("1;40.00;30.00;20.00;0.02;5.30;4.01;\"4601234567890\";\"A-1\";\"\";\"\"", System.IO.File.ReadAllText(File));
       }
     }
 
@@ -103,12 +104,14 @@ namespace WSMeter.Tests
     public void AutoSaveWritesOnCompletedAndIsReadyAgain()
     {
       using (Station S = new Station(C => C.AutoSave = true))
+      using (Peer P = new Peer("127.0.0.1", S.RemotePort))
       {
-        new Device(S.RemotePort, new[] { "40x30x20:5.2:4601234567890" }, TextWriter.Null);
-        Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));
+        IPEndPoint Program = P.Connect(S);
 
         S.Click("bRegister");
-        Assert.True(Station.WaitFor(() => Directory.Exists(Path.Combine(S.Dir, "csv"))));
+        Assert.NotNull(P.WaitFor("START"));
+        P.Send(Program, Measured);
+        Assert.NotNull(P.WaitFor("READY"));
         Assert.Single(Directory.GetFiles(Path.Combine(S.Dir, "csv")));
         Assert.Equal("Статус: Готовность", S.Status);
       }

@@ -270,7 +270,7 @@ namespace WSMeter
 
                             // подтверждение записи настроек, запрос версии
                             case "SETTINGS":
-                                mL.Send("VERSION");
+                                mL.Send("VERSION\n");
                                 break;
                         }
                         break;
@@ -472,9 +472,9 @@ namespace WSMeter
 
         private void InitLabel()
         {
-            // The path is relative to the current working directory. GetFiles throws if the Labels
-            // folder does not exist.
-            String[] Files = Directory.GetFiles("./Labels", "*.xml");
+            // The path is relative to the current working directory. Without a Labels folder the
+            // list is left empty.
+            String[] Files = Directory.Exists("./Labels") ? Directory.GetFiles("./Labels", "*.xml") : new String[0];
             cbLabel.Items.Clear();
 
             foreach (String FileName in Files)

@@ -16,21 +16,22 @@ namespace XMLFile
             {
                 Directory.CreateDirectory(Dir);
             }
-            StreamWriter W = new StreamWriter(FileName);
-            S.Serialize(W, O);
-            W.Close();
+            using (StreamWriter W = new StreamWriter(FileName))
+            {
+                S.Serialize(W, O);
+            }
         }
 
         //Deserialize object from XML file
         public static T LoadXML<T>(string FileName)
         {
             XmlSerializer S = new XmlSerializer(typeof(T));
-            StreamReader R = new StreamReader(FileName);
-            R.ReadToEnd();
-            R.BaseStream.Position = 0;
-            T Ret = (T)S.Deserialize(R);
-            R.Close();
-            return Ret;
+            using (StreamReader R = new StreamReader(FileName))
+            {
+                R.ReadToEnd();
+                R.BaseStream.Position = 0;
+                return (T)S.Deserialize(R);
+            }
         }
     }
 }

@@ -75,6 +75,8 @@ namespace WSMeter.Tests
 
         File.WriteAllText("config.xml", "<Config><User1>Заказ");
         Assert.Equal("Art.nr", Config.Load().User1);
+        S.C.Save();
+        Assert.Equal("Заказ", Config.Load().User1);
       }
     }
 
@@ -101,11 +103,16 @@ namespace WSMeter.Tests
       {
         new Device(S.RemotePort, new string[0], TextWriter.Null);
         Assert.True(Station.WaitFor(() => S.Status == "Статус: Готовность"));
+        Directory.Delete("Labels", true);
         S.Settings(F =>
         {
           Assert.True(Station.WaitFor(() => Get<Label>(F, "lVersion").Text == "Версия устройства: DeviceStub 1.0"));
           string[] Boxes = { "tLength", "tWidth", "tHeight", "tTare", "tMultiply", "tVolWeight", "tKX", "tKY", "tKZ" };
           Assert.Equal(new[] { "1200", "800", "1000", "0", "1", "167", "1", "1", "1" }, Boxes.Select(N => Get<TextBox>(F, N).Text));
+          // Mono drops what a BeginInvoke'd handler throws, so InitLabel, which the PRINTER line
+          // ran, is called here again where a throw shows.
+          typeof(fSettings).GetMethod("InitLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(F, null);
+          Assert.Empty(Get<ComboBox>(F, "cbLabel").Items);
         });
       }
     }

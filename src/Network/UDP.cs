@@ -52,7 +52,7 @@ namespace Network
         //Rebinds UDP object to different IP. Allow controlling listening and sending network
         public void Rebind(NetworkInterface I)
         {
-            // The same address is a no-op; the port always stays mPort.
+            // The same address is a no-op; the bound port and the remote port stay as they are.
             if (mI.Address.Equals(I.Address)) return;
             // mI changes only after the new bind succeeds, so a failed rebind leaves the old
             // interface reported.
@@ -141,7 +141,15 @@ namespace Network
             // Needed before sending to the subnet broadcast address.
             U.EnableBroadcast = true;
             U.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            U.Client.Bind(EP);
+            try
+            {
+                U.Client.Bind(EP);
+            }
+            catch
+            {
+                U.Close();
+                throw;
+            }
             // mState always points to the newest client; older states only keep their StopRequest
             // flag.
             mState = new UdpState(EP, U);
@@ -175,13 +183,17 @@ namespace Network
 
         protected override void RebindInternal(NetworkInterface I, int Port)
         {
-            if (mState != null)
+            UdpState Old = mState;
+            // The new client keeps the local port of the old one, which is BindPort when the
+            // socket was built with one; broadcasts go to the new network on the remote Port.
+            BindClient(I.Address, ((IPEndPoint)mUDP.Client.LocalEndPoint).Port);
+            mBroadcast = new IPEndPoint(I.Broadcast, Port);
+            if (Old != null)
             {
-                // The old client is not closed here; it closes inside DataReceived after its next
-                // packet arrives, and that packet is discarded.
-                mState.StopRequest = true;
+                // The old client is closed once the new one is bound; its pending receive ends.
+                Old.StopRequest = true;
+                Old.u.Close();
             }
-            BindClient(I.Address, Port);
         }
 
         //UDP-packet received
@@ -215,7 +227,8 @@ namespace Network
             } 
             catch (Exception)
             {
-                
+                // A socket error ends only this receive; a client that is still in use listens on.
+                if (!S.StopRequest) S.u.BeginReceive(new AsyncCallback(DataReceived), S);
             }
         }
 

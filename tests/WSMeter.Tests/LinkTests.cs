@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Threading;
+using Extension.IP;
+using Network;
 using WSMeter.Link;
 using WSMeter.Output;
 using Xunit;
@@ -66,6 +69,32 @@ namespace WSMeter.Tests
         Assert.False(PingWaiting);
         Assert.NotNull(Device.WaitFor("PING"));
       }
+    }
+
+    [Fact]
+    public void RebindKeepsTheBindPortAndBroadcastsOnTheNewNetwork()
+    {
+      int BindPort = Station.FreePort(), Port = Station.FreePort();
+      IPAddress Mask = IPAddress.Parse("255.255.255.0"), Next = IPAddress.Parse("127.0.1.1");
+      UDPSocket U = new UDPSocket(new NetworkInterface(IPAddress.Loopback, Mask, "lo"), BindPort, Port);
+      int Received = 0;
+      U.onPacketReceive += (s, e) => Interlocked.Increment(ref Received);
+
+      U.Rebind(new NetworkInterface(Next, Mask, "lo"));
+
+      using (Peer Other = new Peer("127.0.1.255", Port))
+      {
+        Other.Send(new IPEndPoint(Next, BindPort), "PONG\n");
+        Assert.True(Station.WaitFor(() => Received == 1));
+        U.Send(Encoding.ASCII.GetBytes("FIND\n\0"));
+        Assert.NotNull(Other.WaitFor("FIND"));
+      }
+    }
+
+    [Fact]
+    public void SimilarLengthCountsOnlyTheLeadingBitsTheAddressesShare()
+    {
+      Assert.Equal(7, IPAddress.Parse("127.0.0.1").GetSimilarLength(IPAddress.Parse("126.0.0.1")));
     }
 
     [Fact]

@@ -16,9 +16,9 @@ namespace Extension.IP
                 int C = Dst[i];
                 for (int k = 0; k < 8; k++)
                 {
-                    if ((C & (7 - k)) != (V & (7 - k)))
+                    if ((C & (0x80 >> k)) != (V & (0x80 >> k)))
                     {
-                        break;
+                        return Ret;
                     }
                     else Ret++;
                 }

@@ -25,7 +25,7 @@ namespace Network
                 {
                     if (A.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
                     {
-                        Ret.Add(new NetworkInterface(A.Address, A.IPv4Mask, A.ToString()));
+                        Ret.Add(new NetworkInterface(A.Address, A.IPv4Mask, I.Name));
                     }
                 }
             }

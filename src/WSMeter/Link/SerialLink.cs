@@ -78,6 +78,8 @@ namespace WSMeter.Link
       }
       catch (System.Exception)
       {
+        // A port that did not open gets its handler taken off again, so a retry attaches one.
+        if (!SPort.IsOpen) SPort.DataReceived -= new SerialDataReceivedEventHandler(SPort_DataReceived);
       }
     }
 

@@ -227,7 +227,7 @@ namespace WSMeter
             NL.Send("ADC0=344\nADC1=555\nADC2=666\nADS0=330440\nADS1=330540\nADS2=330640\nADS3=330740\n");
         }
 
-        void bError_Click(object sender, EventArgs e)
+        void bFind_Click(object sender, EventArgs e)
         {
             NL.SendBroadcast("FIND\n");
         }
@@ -490,7 +490,7 @@ namespace WSMeter
             this.bFind.Text = "FIND";
             this.bFind.UseVisualStyleBackColor = true;
             this.bFind.Visible = false;
-            this.bFind.Click += new EventHandler(this.bError_Click);
+            this.bFind.Click += new EventHandler(this.bFind_Click);
             // 
             // tLength
             // 
@@ -708,7 +708,7 @@ namespace WSMeter
             this.bError.Text = "Find";
             this.bError.UseVisualStyleBackColor = true;
             this.bError.Visible = false;
-            this.bError.Click += new EventHandler(this.bError_Click);
+            this.bError.Click += new EventHandler(this.bFind_Click);
             // 
             // lBar
             // 
